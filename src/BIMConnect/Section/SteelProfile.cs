@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -7,8 +8,8 @@ using System.Runtime.Serialization.Formatters.Binary;
 namespace BIMConnect.Section {
 
 /// <summary>
-/// Base for all section profiles. Only m_name and m_type are written by the versioned ISerializable
-/// code, so subclasses must persist their own fields.
+/// Base for all section profiles. Only m_name, m_type and m_values are written by the versioned
+/// ISerializable code, so subclasses must persist their own fields.
 /// </summary>
 [Serializable]
 public class SteelProfile : ISerializable
@@ -20,8 +21,8 @@ public class SteelProfile : ISerializable
 	/// </summary>
 	public Hashtable HashTable;
 
-	private SECTION_TYPE      m_type;
-	public SECTION_TYPE Type
+	private SECTION_PROFILE_TYPE      m_type;
+	public SECTION_PROFILE_TYPE Type
 	{ 
 		get {return m_type;}
 		set {m_type = value;}
@@ -48,11 +49,34 @@ public class SteelProfile : ISerializable
 			 set { UpdateSteelProfile(value); }
 	}
 	
-	public SteelProfile(string name, SECTION_TYPE type)
+	public SteelProfile(string name, SECTION_PROFILE_TYPE type)
 	{
 		this.m_name = name;
 		this.m_type = type;
 	}
+
+	/// <summary>
+	/// A profile built in code: name, type and Values are set afterwards.
+	/// </summary>
+	public SteelProfile()
+	{
+	}
+
+	/// <summary>
+	/// Dimensions of a profile built in code; an I shape holds h, w, tw, tf, r in that order.
+	/// </summary>
+	private List<double> m_values;
+	public List<double> Values
+	{
+		get {return m_values;}
+		set {m_values = value;}
+	}
+
+	/// <summary>
+	/// The first value, the depth h of an I shape.
+	/// </summary>
+	public double Depth { get {return m_values[0];} }
+
 		public override string ToString()
 	{
 		return m_name;
@@ -70,7 +94,8 @@ public class SteelProfile : ISerializable
 			throw new Exception("Invalid SteelProfile File Version!");
 		if( version.CompareTo("1.0")>=0) {
 			m_name = info.GetString( "Name");
-			m_type = (SECTION_TYPE) info.GetValue( "m_type", typeof(SECTION_TYPE));
+			m_type = (SECTION_PROFILE_TYPE) info.GetValue( "m_type", typeof(SECTION_PROFILE_TYPE));
+			m_values = (List<double>) info.GetValue( "Values", typeof(List<double>));
 		}
 	}
 
@@ -81,6 +106,7 @@ public class SteelProfile : ISerializable
 		info.AddValue( "SteelProfileVersion", "1.0");
 		info.AddValue( "Name", m_name);
 		info.AddValue( "m_type", m_type);
+		info.AddValue( "Values", m_values);
 	}
 
 	/// <summary>
@@ -111,7 +137,7 @@ public class SteelProfileRolled : SteelProfile, ISerializable
 	/// <summary>
 	/// A rolled profile is always created as STANDARD.
 	/// </summary>
-	public SteelProfileRolled(string catalog, string name) : base(name, SECTION_TYPE.STANDARD)
+	public SteelProfileRolled(string catalog, string name) : base(name, SECTION_PROFILE_TYPE.STANDARD_I)
 	{
 		m_catalog = catalog;
 	}

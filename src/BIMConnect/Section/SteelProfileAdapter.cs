@@ -69,7 +69,7 @@ namespace BIMConnect.Section
                         return true;
 
                     // if AppendNew or OverwriteOld to remove the data base
-                    if (mode == LoadMode.OverwriteOld)
+                    if (mode == LoadMode.OvverideExisting)
                     {
                         // The new file is read before the old entry is removed. A failed read
                         // therefore keeps the old data and returns false.
@@ -120,7 +120,7 @@ namespace BIMConnect.Section
                         return true;
 
                     // if AppendNew or OverwriteOld to remove the data base
-                    if (mode == LoadMode.OverwriteOld)
+                    if (mode == LoadMode.OvverideExisting)
                     {
                         sdb = new SectionsDBAccess();
                         if (!sdb.ReadCatalog(filename))
