@@ -76,6 +76,13 @@ namespace ObneLin
 						strMessage += string.Format("- {0}", InnerException.Message);
 				}
 				break;
+			case EXCEPTION_SOLRAVEL.FILE_NF:
+				{
+					strMessage = "File not found!";
+					if( this.Data.Contains( EXCEPTION_SOLRAVEL_USER_DATA.FILENAME))
+						strMessage += string.Format("- File : {0}", (string) this.Data[EXCEPTION_SOLRAVEL_USER_DATA.FILENAME]);
+				}
+				break;
 			case EXCEPTION_SOLRAVEL.FILE_VERSION:
 				{
 					strMessage = "Wrong file version number!";
@@ -207,8 +214,7 @@ namespace ObneLin
 					strMessage = "Could not write file! Error : Invalid model found!";
 				}
 				break;
-			// FILE_NF has no case of its own and ends up here, so the stored filename does not
-			// appear. With the code-only constructor, Message is the framework's default text.
+			// With the code-only constructor, Message is the framework's default text.
 			default:
 				{
 					strMessage = this.Message;		

@@ -721,6 +721,7 @@ namespace ObneLin
             if (record == null)
                 record = new StruCntExtraDataRec();
             
+            record.AddExtraValue(key, value);
             m_FileRecords[record.KeyWord] = record;
         }
 
@@ -969,6 +970,8 @@ namespace ObneLin
                         currRecord = new StruCntConnectionDataEC3Rec();
                     else if ((line.StartsWith("CONNECTION_DATA_AISC") || line.StartsWith("CONNECTION_DATA")))  //We must read AISC first (because it might start with "CONNECTION DATA")
                         currRecord = new StruCntConnectionDataAISCRec(); //NOTE headercode is set later on when importing data...
+                    else if (line.StartsWith("EXTRA_DATA"))
+                        currRecord = new StruCntExtraDataRec();
                     #endregion
 
                     #region Column(s)

@@ -96,7 +96,7 @@ namespace ObneLin
             // A newer or missing version stops reading before the body, since its line layout is
             // unknown.
             if (!IsValid())
-                throw (new Exception());
+                throw ExceptionSolraVel.ExceptionSolraVelRecVersion(KeyWord, m_Version, Version);
 
             ReadRecord(sr);
         }

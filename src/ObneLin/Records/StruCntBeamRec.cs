@@ -82,7 +82,7 @@ namespace ObneLin.Records
             // holds and Angle is always read.
             if (ReadedVersion() < 2.0)
             {
-                throw ExceptionSolraVel.ExceptionSolraVelRecVersionNS(KeyWord, CurrentVersion().ToString(), ReadedVersion().ToString());
+                throw ExceptionSolraVel.ExceptionSolraVelRecVersionNS(KeyWord, ReadedVersion().ToString(), CurrentVersion().ToString());
             }
             m_Beam.Read(sr);
 

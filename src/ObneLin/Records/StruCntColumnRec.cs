@@ -127,7 +127,7 @@ namespace ObneLin.Records
             // column extras.
             if (ReadedVersion() < 2.0)
             {
-                throw ExceptionSolraVel.ExceptionSolraVelRecVersionNS(KeyWord, CurrentVersion().ToString(), ReadedVersion().ToString());
+                throw ExceptionSolraVel.ExceptionSolraVelRecVersionNS(KeyWord, ReadedVersion().ToString(), CurrentVersion().ToString());
             }
             m_Column.Read(sr);
 

@@ -193,9 +193,7 @@ namespace ObneLin.Records
                 if (line.StartsWith(KeyWord))//VERSION 1.0,version
                     break;
 
-                // The result of Trim is discarded. Only the loop below strips leading spaces, and
-                // trailing spaces stay.
-                line.Trim();
+                line = line.Trim();
                 while (line.Length > 0 && line[0] == ' ')//remove extra spaces
                     line = line.Substring(1);
 
@@ -264,7 +262,7 @@ namespace ObneLin.Records
 
             //must trim first, otherwise there would be more spaces added
             //before the scenario name for every time save
-            MacroDescription.Trim();
+            MacroDescription = MacroDescription.Trim();
             sw.WriteLine(String.Format(" {0}", MacroDescription));
 
             sw.WriteLine(Version);
