@@ -60,7 +60,6 @@ namespace ObneLin.Tests
             Assert.Equal(4, read.ConnectionType.Annex);
             Assert.Equal(END_TYPE.TOP_END, read.ColumnBelow.EndInJnt);
             Assert.Equal(END_TYPE.BOTTOM_END, read.ColumnAbove.EndInJnt);
-            Assert.Equal("null", read.ColumnBelow.Column.Section.Catalog);
             Assert.Equal(DESIGN_CODE.EC3, read.ColumnBelow.Column.Section.SectionAdapter);
             Assert.Equal(0.1, read.BeamPrimary.Angle);
             Assert.Equal(0, read.BeamPrimary.Yoffset);

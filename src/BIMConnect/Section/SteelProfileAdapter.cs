@@ -68,16 +68,14 @@ namespace BIMConnect.Section
                     if (mode == LoadMode.IgnoreNew)
                         return true;
 
-                    // if AppendNew or OverwriteOld to remove the data base
+                    // IgnoreExisting (AppendNew) loads the new file beside the old one, and
+                    // OvverideExisting removes the old one. The new file is read before the old
+                    // entry is removed. A failed read therefore keeps the old data and returns false.
+                    sdb = new SectionsDBAccess();
+                    if (!sdb.ReadCatalog(filename))
+                        return false;
                     if (mode == LoadMode.OvverideExisting)
-                    {
-                        // The new file is read before the old entry is removed. A failed read
-                        // therefore keeps the old data and returns false.
-                        sdb = new SectionsDBAccess();
-                        if (!sdb.ReadCatalog(filename))
-                            return false;
                         m_sdb.Remove(l);
-                    }
                 }
 
                 // set the custome database name
@@ -120,13 +118,11 @@ namespace BIMConnect.Section
                         return true;
 
                     // if AppendNew or OverwriteOld to remove the data base
+                    sdb = new SectionsDBAccess();
+                    if (!sdb.ReadCatalog(filename))
+                        return false;
                     if (mode == LoadMode.OvverideExisting)
-                    {
-                        sdb = new SectionsDBAccess();
-                        if (!sdb.ReadCatalog(filename))
-                            return false;
                         m_sdb.Remove(l);
-                    }
                 }
 
                 // and add it
@@ -155,18 +151,18 @@ namespace BIMConnect.Section
         
         public IEnumerable<string> GetCatalogNames()
         {
-            return m_sdb.SelectMany(x => x.GetCatalogNames());
+            return m_sdb.SelectMany(x => x.GetCatalogNames() ?? new string[0]);
         }
 
         public IEnumerable<string> GetCatalogSectionNames(string catalog)
         {
-            return m_sdb.SelectMany(x => x.GetCatalogSectionNames(catalog));
+            return m_sdb.SelectMany(x => x.GetCatalogSectionNames(catalog) ?? new string[0]);
         }
 
         public bool ProfileExists(string name, string catalog)
         {
             var sl = new List<SectionData>(m_sdb.Select(x => x.FindSection(catalog, name)));
-            bool ret = sl != null && sl.Count() > 0 && sl[0] != null && sl[0].Valid;
+            bool ret = sl.Exists(x => x != null && x.Valid);
             return ret;
         }
 
@@ -218,7 +214,7 @@ namespace BIMConnect.Section
             if (sl == null || sl.Count==0)
                 return null;
 
-            return InternalGetProfile(sl[0]);
+            return InternalGetProfile(sl.Find(x => x != null && x.Valid));
         }
 
             //'H100,width=100,tw=8.5,tf=10,radius=20
