@@ -191,7 +191,9 @@ namespace ObneLin.Tests
             CultureInfo saved = CultureInfo.CurrentCulture;
             try
             {
-                CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+                CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+                comma.NumberFormat.NumberDecimalSeparator = ",";
+                CultureInfo.CurrentCulture = comma;
                 StruCntFile macro = new StruCntFile();
                 macro.AddHeader(DESIGN_CODE.AISC, "C", "", "", "", "", "", true);
                 macro.AddBeamLeft("W10X12", "A36", DESIGN_CODE.AISC, 0.25, 1234.5);
