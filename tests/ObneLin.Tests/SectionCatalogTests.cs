@@ -68,6 +68,11 @@ namespace ObneLin.Tests
                 Assert.False(new SectionsDBAccess().ReadCatalog(notXml));
                 Assert.False(new SteelProfileAdapter().LoadDatabase(notXml, LoadMode.IgnoreExisting));
                 Assert.Null(new SectionsDBAccess().GetCatalogNames());
+
+                File.WriteAllText(notXml, "<config><setting>1</setting></config>");
+                SteelProfileAdapter adapter = new SteelProfileAdapter();
+                Assert.True(adapter.LoadDatabase(notXml, LoadMode.IgnoreExisting));
+                Assert.False(adapter.IsValid);
             }
             finally
             {

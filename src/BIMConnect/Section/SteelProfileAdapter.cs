@@ -36,7 +36,7 @@ namespace BIMConnect.Section
         {
             get {
                 // True once any loaded file has at least one section outside Units.
-                var ret = m_sdb.SelectMany(x => x.GetCatalogSectionNames());
+                var ret = m_sdb.SelectMany(x => x.GetCatalogSectionNames() ?? new string[0]);
                 return ret.Count() > 0;
             }
         }
