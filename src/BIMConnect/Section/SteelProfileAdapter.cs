@@ -96,44 +96,8 @@ namespace BIMConnect.Section
         /// The key is the file name without extension, the same name ReadCatalog assigns.
         /// </summary>
         public bool LoadDatabase(string filename, LoadMode mode)
-
         {
-            try
-            {
-                // first: read sdb
-
-                var l = m_sdb.Find(x => (String.Compare(x.DatabaseName, System.IO.Path.GetFileNameWithoutExtension(filename), true) == 0));
-                SectionsDBAccess sdb = null;
-
-                if (l == null)
-                {
-                    sdb = new SectionsDBAccess();
-                    if (!sdb.ReadCatalog(filename))
-                        return false;
-                }
-                else
-                {
-                    // if IgnoreNew then return
-                    if (mode == LoadMode.IgnoreNew)
-                        return true;
-
-                    // if AppendNew or OverwriteOld to remove the data base
-                    sdb = new SectionsDBAccess();
-                    if (!sdb.ReadCatalog(filename))
-                        return false;
-                    if (mode == LoadMode.OvverideExisting)
-                        m_sdb.Remove(l);
-                }
-
-                // and add it
-                m_sdb.Add(sdb);
-
-                return true;
-            }
-            catch
-            {
-                return false;
-            }
+            return LoadDatabase(filename, System.IO.Path.GetFileNameWithoutExtension(filename), mode);
         }
 
 
