@@ -205,6 +205,14 @@ namespace ObneLin.Tests
             Assert.Equal("IPE", rolled.Catalog);
             Assert.Equal("IPE200", rolled.ToString());
             Assert.Equal(SECTION_PROFILE_TYPE.STANDARD_I, rolled.Type);
+
+            SteelProfileAdapter adapter = LoadBoth();
+            SteelProfileIRolled_AISC w = (SteelProfileIRolled_AISC)adapter.GetProfile("AISC", "W12X26");
+            SteelProfileIRolled_AISC wCopy = (SteelProfileIRolled_AISC)w.Clone();
+            Assert.Equal((w.Catalog, w.Team, w.Height, w.Width, w.FlangeThickness, w.WebThickness, w.Radius, w.G, w.Kdesc, w.K1),
+                (wCopy.Catalog, wCopy.Team, wCopy.Height, wCopy.Width, wCopy.FlangeThickness, wCopy.WebThickness, wCopy.Radius, wCopy.G, wCopy.Kdesc, wCopy.K1));
+            SteelProfileIRolled_EC3 ipe = (SteelProfileIRolled_EC3)adapter.GetProfile("EC3", "IPE200").Clone();
+            Assert.Equal(("IPE", 200.0, 100.0, 8.5, 5.6, 12.0), (ipe.Catalog, ipe.Height, ipe.Width, ipe.FlangeThickness, ipe.WebThickness, ipe.Radius));
         }
 
         [Fact]

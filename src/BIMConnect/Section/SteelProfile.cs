@@ -169,6 +169,7 @@ public class SteelProfileRolled : SteelProfile, ISerializable
 
 ////////////////////////////////////////////////////////////////////////////
 // Profil en I laminé AISC
+[Serializable]
 public class SteelProfileIRolled_AISC : SteelProfileRolled, IProfileAISC, IRolledProfile
 {
 	public override double GetProfileWidth() {return Width;}
@@ -221,10 +222,39 @@ public class SteelProfileIRolled_AISC : SteelProfileRolled, IProfileAISC, IRolle
 	public double FlangeThickness	{get {return t;}}
 	public double Radius	{get {return r;}}
 	public int Team	{get {return team;}}
+
+	// ISerializable -------------------------------------
+	protected SteelProfileIRolled_AISC( SerializationInfo info, StreamingContext context) :
+			base( info, context)
+	{
+		team = info.GetInt32( "Team");
+		h = info.GetDouble( "Height");
+		b = info.GetDouble( "Width");
+		t = info.GetDouble( "FlangeThickness");
+		s = info.GetDouble( "WebThickness");
+		r = info.GetDouble( "Radius");
+		g = info.GetDouble( "G");
+		kdesc = info.GetDouble( "Kdesc");
+		k1 = info.GetDouble( "K1");
+	}
+
+	public override void GetObjectData( SerializationInfo info, StreamingContext context) {
+		base.GetObjectData( info, context);
+		info.AddValue( "Team", team);
+		info.AddValue( "Height", h);
+		info.AddValue( "Width", b);
+		info.AddValue( "FlangeThickness", t);
+		info.AddValue( "WebThickness", s);
+		info.AddValue( "Radius", r);
+		info.AddValue( "G", g);
+		info.AddValue( "Kdesc", kdesc);
+		info.AddValue( "K1", k1);
+	}
 };//SteelProfileIRolled
 
 ////////////////////////////////////////////////////////////////////////////
 // Profil en I laminé EC3
+[Serializable]
 public class SteelProfileIRolled_EC3 : SteelProfileRolled, IRolledProfile
 {
 	public override double GetProfileWidth() {return Width;}
@@ -251,5 +281,25 @@ public class SteelProfileIRolled_EC3 : SteelProfileRolled, IRolledProfile
 	public double WebThickness		{get {return s;}}
 	public double FlangeThickness	{get {return t;}}
 	public double Radius	{get {return r;}}
+
+	// ISerializable -------------------------------------
+	protected SteelProfileIRolled_EC3( SerializationInfo info, StreamingContext context) :
+			base( info, context)
+	{
+		h = info.GetDouble( "Height");
+		b = info.GetDouble( "Width");
+		t = info.GetDouble( "FlangeThickness");
+		s = info.GetDouble( "WebThickness");
+		r = info.GetDouble( "Radius");
+	}
+
+	public override void GetObjectData( SerializationInfo info, StreamingContext context) {
+		base.GetObjectData( info, context);
+		info.AddValue( "Height", h);
+		info.AddValue( "Width", b);
+		info.AddValue( "FlangeThickness", t);
+		info.AddValue( "WebThickness", s);
+		info.AddValue( "Radius", r);
+	}
 };//SteelProfileIRolled
 }
