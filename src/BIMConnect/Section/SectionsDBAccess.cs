@@ -38,15 +38,17 @@ namespace BIMConnect.Section
 		{
 			try
 			{
-				m_db = new DataSet();
+				// Read into a new set first, so a file that fails to parse keeps the loaded data.
+				DataSet db = new DataSet();
 				XmlReaderSettings settings = new XmlReaderSettings();
 				// No DTD is allowed and no external resource is resolved, so a catalogue that
 				// declares a DTD fails to load and ReadCatalog returns false.
 				settings.DtdProcessing = DtdProcessing.Prohibit;
 				settings.XmlResolver = null;
 				using (XmlReader reader = XmlReader.Create(file, settings))
-					m_db.ReadXml(reader);
-				m_db.AcceptChanges();
+					db.ReadXml(reader);
+				db.AcceptChanges();
+				m_db = db;
 				// The name defaults to the file name without extension, e.g. "C:\db\W.xml" gives
 				// "W". The adapter's file-only LoadDatabase matches on this name.
 				m_Name = Path.GetFileNameWithoutExtension(file);

@@ -157,7 +157,7 @@ namespace ObneLin.Records
             {
                 return -1;
             }
-            if (!m_Version.StartsWith(KeyWord) &&
+            if (!m_Version.StartsWith(KeyWord) ||
                 m_Version.Length < (KeyWord.Length + 3))
                 return -1;
             // Skips everything after the keyword up to the first digit. For example, "VERSION 1.4"
