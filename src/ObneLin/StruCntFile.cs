@@ -1218,12 +1218,11 @@ namespace ObneLin
                 if (headerRecord == null)
                     throw new ExceptionSolraVel(EXCEPTION_SOLRAVEL.INVALID_MODEL);
 
-                ICollection keyctn = m_FileRecords.Keys;
                 // The writer is opened only after the header check, so an invalid model never
                 // creates or truncates the target file.
                 srFile = StruCntReaderWriter.GetStruCntStreamWriter(filename);
                 headerRecord.Export(srFile);
-                foreach (string key in keyctn)
+                foreach (string key in m_FileRecords.Keys)
                 {
                     //We already have exported the header...
                     if (key == headerRecord.KeyWord)

@@ -119,9 +119,7 @@ public class SteelProfile : ISerializable
 		formatter.Serialize(stream, this);
 		// Rewind first, or Deserialize would start reading at the end of the stream.
 		stream.Seek(0, SeekOrigin.Begin);
-		SteelProfile obj;
-		obj = (SteelProfile) formatter.Deserialize(stream);
-		return obj;
+		return formatter.Deserialize(stream);
 	}
 
 } // SteelProfile

@@ -126,8 +126,7 @@ namespace BIMConnect.Section
         public bool ProfileExists(string name, string catalog)
         {
             var sl = new List<SectionData>(m_sdb.Select(x => x.FindSection(catalog, name)));
-            bool ret = sl.Exists(x => x != null && x.Valid);
-            return ret;
+            return sl.Exists(x => x != null && x.Valid);
         }
 
         public bool ProfileExists(string name, out string catalog)

@@ -51,33 +51,22 @@ namespace BIMConnect.Section
 		{
 			if(m == 0)
 				return v;
-			double test = v / m;
-			double b = Math.Ceiling(test);
-			double answer = b * m;
-
-			return answer;
+			return Math.Ceiling(v / m) * m;
 		}
 
 		static double RoundDownTo(double v, double m)
 		{
 			if (m == 0)
 				return v;
-			double test = v / m;
-			double b = Math.Floor(test);
-			double answer = b * m;
-
-			return answer;
+			return Math.Floor(v / m) * m;
 		}
 
 		static double RoundNearestTo(double v, double m)
 		{
 			if (m == 0)
 				return v;
-			double test = v / m;
 			// Midpoints round away from zero, e.g. v = 12.5 and m = 5 gives 2.5, then 3, then 15.
-			double b = Math.Round(test, MidpointRounding.AwayFromZero);
-			double answer = b * m;
-			return answer;
+			return Math.Round(v / m, MidpointRounding.AwayFromZero) * m;
 		}
 
 		public static double mm_to_inches(double mm)

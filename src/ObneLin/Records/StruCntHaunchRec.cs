@@ -36,10 +36,7 @@ namespace ObneLin.Records
             m_WeldSpec = "null";
             // Every weld type starts as -1 cast to WELD_TYPE, which is outside the named values
             // and marks "not set" until a read or caller assigns it.
-            int xx = -1;            
-            WELD_TYPE x = (WELD_TYPE)xx;
-            WeldType_HWeb2HFlange = (WELD_TYPE)xx;
-            WeldType_HWeb2BeamFlange = WeldType_HWeb2EndPlate = WeldType_HFlange2BeamFlange = WeldType_HFlange2EndPlate = x;
+            WeldType_HWeb2HFlange = WeldType_HWeb2BeamFlange = WeldType_HWeb2EndPlate = WeldType_HFlange2BeamFlange = WeldType_HFlange2EndPlate = (WELD_TYPE)(-1);
             WeldSize_HWeb2BeamFlange = WeldSize_HWeb2EndPlate = WeldSize_HFlange2BeamFlange = WeldSize_HFlange2EndPlate = WeldSize_HWeb2HFlange = 0.0;
         }
 

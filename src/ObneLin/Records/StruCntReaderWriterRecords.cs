@@ -101,11 +101,11 @@ namespace ObneLin.Records
         {
             // The span from the first row to the last. For 4 rows at 75 this is 3 * 75 = 225. With
             // 0 rows the result is negative, because no lower bound is checked.
-            get { return (double)(m_Rows-1)*m_DistRows; }
+            get { return (m_Rows-1)*m_DistRows; }
         }
         public double Width
         {
-            get { return (double)(m_Columns-1)*m_DistColumns; }
+            get { return (m_Columns-1)*m_DistColumns; }
         }
         public double Dy
         {
@@ -365,7 +365,7 @@ namespace ObneLin.Records
             get
             {
                 double z = 0;
-                for(int i = 0; i < m_DistRows.Count; i++) z += (double)(m_DistRows[i]);
+                for(int i = 0; i < m_DistRows.Count; i++) z += m_DistRows[i];
                 return z;
             } 
         }
@@ -374,7 +374,7 @@ namespace ObneLin.Records
             get
             {
                 double z = 0;
-                for(int i = 0; i < m_DistColumns.Count; i++) z += (double)(m_DistColumns[i]);
+                for(int i = 0; i < m_DistColumns.Count; i++) z += m_DistColumns[i];
                 return z;
             } 
         }
@@ -674,11 +674,11 @@ namespace ObneLin.Records
         }
         public double Height
         {
-            get { return (double)(m_Rows-1)*m_DistRows; }
+            get { return (m_Rows-1)*m_DistRows; }
         }
         public double Width
         {
-            get { return (double)(m_Columns-1)*m_DistColumns; }
+            get { return (m_Columns-1)*m_DistColumns; }
         }
 
         public override string KeyWord { get { return "HDBOLTGRID"; } }
