@@ -93,9 +93,9 @@ namespace ObneLin.Records
                 var D = a * a - 4.0 * hAxeSquare * c;
                 // No real root, or a zero leading coefficient (length_hor equal to the thickness),
                 // gives a flat angle instead of a division by zero.
-                var verab = D >= 0.0 && hAxeSquare != 0.0;
+                var solvable = D >= 0.0 && hAxeSquare != 0.0;
 
-                if (!verab)
+                if (!solvable)
                     return 0.0;
 
 
