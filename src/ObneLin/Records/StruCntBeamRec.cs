@@ -78,7 +78,7 @@ namespace ObneLin.Records
         protected override void ReadRecord(StreamReader sr)
         {
             m_Beam = new ObneLin.Entities.StruCntMember();
-            // Versions below 2.0 are refused, so the check at 1336 for ReadedVersion > 1.0 always
+            // Versions below 2.0 are refused, so the check below for ReadedVersion > 1.0 always
             // holds and Angle is always read.
             if (ReadedVersion() < 2.0)
             {

@@ -233,8 +233,7 @@ namespace ObneLin.Records
             sw.WriteLine(m_HookShearBolt);
             sw.WriteLine(m_Bw);
 
-            // Always writes both sides, which is the 2.4 layout that ReadRecord expects from the
-            // read at 953.
+            // Always writes both sides, which is the 2.4 layout that ReadRecord expects.
             sw.WriteLine(m_EndBoltsLayoutLeft);
             sw.WriteLine(m_EndBoltsLayoutRight);
             sw.WriteLine(m_WeldFlangeCompressionDesignLeft);
